@@ -49,7 +49,6 @@ internal class BubblePanel : LORControl
         mainTableLayout.Width = Width - mainTableLayout.Left * 2;
 
         Height = mainTableLayout.Top + mainTableLayout.Height + 8;
-        mainTableLayout.AutoScaleMode = AutoScaleMode.Font;
 
         mainTableLayout.ColumnCount = 3;
         mainTableLayout.RowCount = 1;

@@ -248,7 +248,7 @@ internal sealed class MorphDiagram: Panel
         g.FillRectangle(Brushes.WhiteSmoke, rect);
         g.DrawString(text, font, Brushes.Black, x, y);
         using var pen = new Pen(outlineColor, 1);
-        g.DrawRectangle(pen, rect);
+        g.DrawRectangle(pen, rect.X, rect.Y, rect.Width, rect.Height);
         return rect;
     }
 

@@ -31,13 +31,7 @@ public class ParmSidesUI : ParmBase, IDisposable
         this.parm.IsEnabledChanged += Parm_IsEnabledChanged;
     }
 
-    private void UpdateUI()
-    {
-        sideControl.LeftSelected = parm.Left;
-        sideControl.RightSelected = parm.Right;
-        sideControl.TopSelected = parm.Top;
-        sideControl.BottomSelected = parm.Bottom;
-    }
+    private void UpdateUI() => sideControl.UpdateControl(parm);
 
     public override void DisconnectEvents()
     {

@@ -10,7 +10,6 @@ namespace ZenriVel.MotionEffectUI
     using ZenriVel.DotNetShared.TreeViewAdvModel;
     using ZenriVel.OpenGL;
     using ZenriVel.Sequence.MotionEffects;
-    using OS.Windows;
     using SkiaSharp;
     using Svg.Skia;
     using System;
@@ -352,7 +351,7 @@ namespace ZenriVel.MotionEffectUI
                                 if ( drawPath.Paint != null ) {
                                     skiaModel.IsFill.Value = drawPath.Paint.Style != ShimSkiaSharp.SKPaintStyle.Stroke;
                                     _ = skiaModel.StrokeWidth.SetLockedValue(Convert.ToInt32(drawPath.Paint.StrokeWidth));
-                                    skiaModel.LineCap.Value = drawPath.Paint.StrokeCap;
+                                    skiaModel.LineCap.Value = (SKStrokeCap)drawPath.Paint.StrokeCap;
                                 }
 
                                 skiaModel.Combine.Value = SketchGroup.CombineMode.Xor;

@@ -7,11 +7,9 @@ using System.Windows.Forms;
 using ZenriVel.CommonControls;
 using ZenriVel.CommonControls.TreeViewAdv;
 using ZenriVel.DotNetShared;
-using ZenriVel.DotNetShared.GUI;
 using ZenriVel.DotNetShared.TreeViewAdvModel;
 using ZenriVel.Sequence;
 using ZenriVel.Sequence.MotionEffects;
-using ZenriVel.Sequencer;
 using Button = System.Windows.Forms.Button;
 using CheckBox = System.Windows.Forms.CheckBox;
 using Control = System.Windows.Forms.Control;
@@ -396,7 +394,7 @@ namespace ZenriVel.MotionEffectUI
             bool staggerStartTimes, bool staggerEndTimes, SketchGroup.ChaseType staggerChaseType, string staggerChaseLength)
         {
             List<SketchGroup> selectedGroups = SelectedGroupNodes.ToList();
-            bool isDouble = order is SketchStaggerOrder.Middle_Outward or SketchStaggerOrder.Middle_Inward;
+            bool isDouble = order is SketchStaggerOrder.Middle_Outward or SketchStaggerOrder.Outer_To_Middle;
             int parts = isDouble ? (selectedGroups.Count + 1) / 2 : selectedGroups.Count;
             double totalLen = endTime - startTime;
             double eachLen = totalLen / (1 + ((parts - 1) * (1 - overlapPercent)));

@@ -664,6 +664,7 @@ namespace ZenriVel.MotionEffectUI
             // label1
             //
             label1.AutoSize = true;
+            tableLayoutPanelGroupSettings.SetColumnSpan(label1, 2);
             label1.Font = new Font("Segoe UI", 9F, FontStyle.Bold, GraphicsUnit.Point);
             label1.Location = new Point(3, 30);
             label1.Margin = new Padding(3, 5, 3, 0);

@@ -6,7 +6,7 @@ using ZenriVel.Sequence.MotionEffects;
 using SkiaSharp;
 using SkiaSharp.Views.Desktop;
 
-using static ZenriVel.DotNetShared.TreeViewAdvModel;
+using ZenriVel.DotNetShared.TreeViewAdvModel;
 
 namespace ZenriVel.MotionEffectUI
 {

@@ -66,6 +66,6 @@ namespace ZenriVel.MotionEffectUI
             panel.Dispose();
         }
 
-        public static Color GetColor(SKColor color) => Color.FromArgb(color.Alpha, color.Red, color.Green, color.Blue);
+        public static Color GetColor(this SKColor color) => Color.FromArgb(color.Alpha, color.Red, color.Green, color.Blue);
     }
 }
