@@ -93,6 +93,13 @@ namespace ZenriVel.MotionEffectUI
 
         private void OnValueChanged(object? sender, EventArgs e) => ValueChanged?.Invoke(this, EventArgs.Empty);
 
+        /// <summary>The sketch shows the stagger of the settings as they open, so that OK at once applies them.</summary>
+        protected override void OnLoad(EventArgs e)
+        {
+            base.OnLoad(e);
+            OnValueChanged(this, e);
+        }
+
         protected override void Dispose(bool disposing)
         {
             if (disposing)

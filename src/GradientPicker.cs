@@ -22,6 +22,7 @@ namespace ZenriVel.MotionEffectUI
 		{
 			Font = System.Drawing.SystemFonts.MessageBoxFont;
 			InitializeComponent();
+			UpdateListBox();
 		}
 
 		public SKColor StartColor { get; private set; }

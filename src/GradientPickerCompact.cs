@@ -20,6 +20,7 @@ namespace ZenriVel.MotionEffectUI
         {
             Font = SystemFonts.MessageBoxFont;
             InitializeComponent();
+            UpdateListBox();
         }
 
         public event EventHandler ValueChanged;

@@ -78,7 +78,6 @@ public class ParmStartStopUI : ParmBase, IDisposable
 
         Parm = parm;
 
-        slider.ValueChanged += Slider_ValueChanged;
         textboxValue.TextChanged += TextboxValue_TextChanged;
         textboxValue.KeyPress += TextboxValue_KeyPress;
     }
@@ -93,8 +92,6 @@ public class ParmStartStopUI : ParmBase, IDisposable
         slider = sliderControl;
 
         Parm = parm;
-
-        slider.ValueChanged += Slider_ValueChanged;
     }
 
     /// <inheritdoc />
@@ -178,14 +175,12 @@ public class ParmStartStopUI : ParmBase, IDisposable
                 if (int.TryParse(text, NumberStyles.Any, CultureInfo.CurrentCulture, out var i) && InRange(i))
                 {
                     isTyping = true;
-                    slider.ValueChanged -= Slider_ValueChanged;
 
                     Parm.SetLockedValue(i);
                     textboxValue.ForeColor = DefaultValueColor;
                     isTyping = false;
 
-                    slider.ValueChanged += Slider_ValueChanged;
-
+                    ValueChanged?.Invoke(this, EventArgs.Empty);
                     return;
                 }
 
@@ -204,7 +199,7 @@ public class ParmStartStopUI : ParmBase, IDisposable
                     Parm.Update(start, fixedValue, Parm.TransitionStart, Parm.TransitionEnd, Parm.OscillationFrequency);
                     textboxValue.ForeColor = DefaultValueColor;
                     isTyping = false;
-
+                    ValueChanged?.Invoke(this, EventArgs.Empty);
                     return;
                 }
 
@@ -221,7 +216,7 @@ public class ParmStartStopUI : ParmBase, IDisposable
                     Parm.Update(start, end, Parm.TransitionStart, Parm.TransitionEnd, Parm.OscillationFrequency);
                     textboxValue.ForeColor = DefaultValueColor;
                     isTyping = false;
-
+                    ValueChanged?.Invoke(this, EventArgs.Empty);
                     return;
                 }
 
@@ -363,5 +358,10 @@ public class ParmStartStopUI : ParmBase, IDisposable
         }
     }
 
-    private void Parm_ValueChanged(object? sender, EventArgs e) => UpdateUI();
+    private void Parm_ValueChanged(object? sender, EventArgs e)
+    {
+        slider.ValueChanged -= Slider_ValueChanged;
+        UpdateUI();
+        slider.ValueChanged += Slider_ValueChanged;
+    }
 }

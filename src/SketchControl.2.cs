@@ -113,7 +113,8 @@ public partial class SketchControl : UserControl
 
 		if (lastMouseDownPoint is not null && lastMouseDownPoint.OnPoint)
 		{
-			dragInfo = new MovePointInfo(lastMouseDownPoint, changeX, changeY);
+			SKPoint start = lastMouseDownPoint.SketchPath.GetScaledPoints(1, 1)[lastMouseDownPoint.ArrayIndex][lastMouseDownPoint.PointIndex];
+			dragInfo = new MovePointInfo(lastMouseDownPoint, start.X, start.Y);
 			skglControlDraw.Cursor = Cursors.SizeAll;
 		}
 		else
@@ -449,7 +450,7 @@ public partial class SketchControl : UserControl
 	private void UpdateGroupControls()
 	{
 		List<SketchGroup> groups = SelectedGroupNodes.ToList();
-
+		multiGroupEdit.Clear();
 		SketchGroup firstGroup = groups.Count >= 1 ? groups[0] : nothingSelectedGroup;
 
 		colors.Parm = firstGroup.Colors;
@@ -482,8 +483,6 @@ public partial class SketchControl : UserControl
 		lineCap.Enabled = enable;
 		combine.Enabled = enable;
 		isFill.Enabled = enable;
-
-		multiGroupEdit.Clear();
 
 		if (groups.Count > 0)
 		{

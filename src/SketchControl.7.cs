@@ -66,12 +66,13 @@ namespace ZenriVel.MotionEffectUI
                 y01 = Math.Clamp(y01, 0, 1);
                 var dx = x01 - lastX;
                 var dy = y01 - lastY;
+                var before = SketchPath.GetBounds(paths);
                 foreach (var path in paths)
                 {
                     path.TranslateWithBoundsCheck(dx, dy);
                 }
-                lastX = x01;
-                lastY = y01;
+                lastX += SketchPath.GetBounds(paths).Left - before.Left;
+                lastY += SketchPath.GetBounds(paths).Top - before.Top;
             }
         }
 

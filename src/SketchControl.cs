@@ -165,8 +165,6 @@ namespace ZenriVel.MotionEffectUI
 			UpdateGroupControls();
 			ResumeLayout(true);
 
-			Reset();
-
 			colors.ColorChanged += Colors_ColorChanged;
 			pattern.ValueChanged += Pattern_ValueChanged;
 			strokeWidth.ValueChanged += StrokeWidth_ValueChanged;
@@ -184,6 +182,7 @@ namespace ZenriVel.MotionEffectUI
 			checkBoxMultiGroup.CheckedChanged += CheckBoxMultiGroup_CheckedChanged;
 			undoRedoManager.UndoStackStatusChanged += UndoRedo_UndoStackStatusChanged;
 			undoRedoManager.RedoStackStatusChanged += UndoRedo_RedoStackStatusChanged;
+			Reset();
 		}
 
 		private bool IsDrawing => pathNodeBeingDrawn != null;

@@ -68,4 +68,27 @@ public sealed class SketchHost : IDisposable
     }
 
     public void Dispose() => host.Dispose();
+
+    /// <summary>Clicks the first node's row in the tree and Ctrl-clicks the others' rows, as a user selects several.</summary>
+    public void SelectNodes(params object[] nodes)
+    {
+        for (int i = 0; i < nodes.Length; i++)
+        {
+            TreeNode row = Rows(Tree.Nodes).First(r => ((TreeNodeAdv)r.Tag).Tag == nodes[i]);
+            row.EnsureVisible();
+            MouseEventArgs click = new(MouseButtons.Left, 1, row.Bounds.X + (row.Bounds.Width / 2), row.Bounds.Y + (row.Bounds.Height / 2), 0);
+            UI.Modifiers(i == 0 ? Keys.None : Keys.Control);
+            try
+            {
+                UI.Call(Tree, "OnMouseDown", click);
+                UI.Call(Tree, "OnMouseUp", click);
+            }
+            finally
+            {
+                UI.Modifiers(Keys.None);
+            }
+        }
+    }
+
+    private static IEnumerable<TreeNode> Rows(TreeNodeCollection rows) => rows.Cast<TreeNode>().SelectMany(r => new[] { r }.Concat(Rows(r.Nodes)));
 }
