@@ -214,7 +214,7 @@ public class ParmColorsUI : ParmBase, IDisposable
 
     public override void DisconnectEvents()
     {
-        var _ = Parm;
+        Parm = null;
 
         colorPicker.ColorChanged -= ColorPicker_ColorChanged;
     }
@@ -472,7 +472,7 @@ public class ParmFontNameUI : ParmBase, IDisposable
     {
         this.parm = parm;
         AddLabel(tableLayoutPanel, this.parm.Label);
-        combobox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList };
+        combobox = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Enabled = this.parm.IsEnabled };
         combobox.Items.AddRange(FontArray);
         SetDropDownWidth(combobox);
         tableLayoutPanel.Controls.Add(combobox);
@@ -542,7 +542,7 @@ public class ParmHtmlTextUI : ParmBase, IDisposable
     public ParmHtmlTextUI(TableLayoutPanel tableLayoutPanel, ParmHtmlText parm)
     {
         this.parm = parm;
-        textBox = new HtmlEdit.HtmlEditControl() { Height = 120, Dock = DockStyle.Top};
+        textBox = new HtmlEdit.HtmlEditControl() { Height = 120, Dock = DockStyle.Top, Enabled = this.parm.IsEnabled };
         tableLayoutPanel.Controls.Add(textBox);
         tableLayoutPanel.SetColumnSpan(textBox, 2);
         UpdateUI();

@@ -51,6 +51,7 @@ public sealed class EditorTests : IDisposable
         Assert.Null(host.Panel.Tag);
         Assert.Equal(IntPtr.Zero, bitmapHeld.Handle);
         Assert.All(parms.OfType<Parm>(), p => Assert.Null(UI.Field<EventHandler?>(p, "ValueChanged")));
+        Assert.All(parms.OfType<Parm>(), p => Assert.Null(UI.Field<EventHandler?>(p, "IsEnabledChanged")));
     }
 
     [Fact]
@@ -90,6 +91,8 @@ public sealed class EditorTests : IDisposable
         foreach (Parm parm in new Parm[] { flag, size, day, font, shape, html })
             parm.IsEnabled = false;
         Assert.All(new Control[] { check, number, combos[0], combos[1], combos[2], editor }, c => Assert.False(c.Enabled));
+        using Host disabled = new(flag, size, day, font, shape, html);
+        Assert.All(UI.All<Control>(disabled.Panel).Where(c => c is CheckBox or NumericUpDown or ComboBox or HtmlEditControl), c => Assert.False(c.Enabled));
     }
 
     [Fact]
