@@ -97,6 +97,8 @@ public class ColorTests
         picker.Set(SKColors.Lime, SKColors.Yellow);
         picker.Click("buttonAddFav");
         Assert.Equal((2, 1), (list.Items.Count, list.SelectedIndex));
+        using (Picker another = new(type))
+            Assert.Equal(2, another.Get<ListBox>("listBoxFavs").Items.Count);
         picker.Set(SKColors.Red, SKColors.Blue);
         Assert.Equal(0, list.SelectedIndex);
 
