@@ -71,8 +71,9 @@ namespace ZenriVel.MotionEffectUI
                 {
                     path.TranslateWithBoundsCheck(dx, dy);
                 }
-                lastX += SketchPath.GetBounds(paths).Left - before.Left;
-                lastY += SketchPath.GetBounds(paths).Top - before.Top;
+                var after = SketchPath.GetBounds(paths);
+                lastX += after.Left - before.Left;
+                lastY += after.Top - before.Top;
             }
         }
 
