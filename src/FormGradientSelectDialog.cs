@@ -14,7 +14,9 @@ namespace ZenriVel.MotionEffectUI
 		public FormGradientSelectDialog()
 		{
 			Text = "Select Colors";
-			gradientPicker = new GradientPicker { Name = "gradientPicker", Dock = DockStyle.Fill };
+			gradientPicker = new GradientPicker { Name = "gradientPicker" };
+			Size pickerSize = gradientPicker.Size;
+			gradientPicker.Dock = DockStyle.Fill;
 			Button buttonOK = new Button { Name = "buttonOK", Text = "OK", DialogResult = DialogResult.OK, Anchor = AnchorStyles.Right };
 			Button buttonCancel = new Button { Name = "buttonCancel", Text = "Cancel", DialogResult = DialogResult.Cancel, Anchor = AnchorStyles.Left };
 			TableLayoutPanel tableLayoutPanel = new TableLayoutPanel { Dock = DockStyle.Fill, ColumnCount = 2, RowCount = 2 };
@@ -29,7 +31,7 @@ namespace ZenriVel.MotionEffectUI
 			Controls.Add(tableLayoutPanel);
 			AcceptButton = buttonOK;
 			CancelButton = buttonCancel;
-			ClientSize = new Size(gradientPicker.Width + 6, gradientPicker.Height + 40);
+			ClientSize = new Size(pickerSize.Width + 6, pickerSize.Height + 40);
 		}
 
 		public SKColor StartColor => gradientPicker.StartColor;

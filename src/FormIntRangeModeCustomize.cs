@@ -682,6 +682,7 @@ namespace ZenriVel.MotionEffectUI
             // 
             // trackBarFreq
             // 
+            trackBarFreq.AutoSize = false;
             trackBarFreq.Dock = DockStyle.Fill;
             trackBarFreq.Location = new Point(3, 3);
             trackBarFreq.Margin = new Padding(3, 3, 3, 0);
@@ -733,6 +734,7 @@ namespace ZenriVel.MotionEffectUI
             // 
             // trackBarEndTrans
             // 
+            trackBarEndTrans.AutoSize = false;
             trackBarEndTrans.Dock = DockStyle.Fill;
             trackBarEndTrans.Location = new Point(3, 3);
             trackBarEndTrans.Margin = new Padding(3, 3, 3, 0);
@@ -784,6 +786,7 @@ namespace ZenriVel.MotionEffectUI
             // 
             // trackBarStartTrans
             // 
+            trackBarStartTrans.AutoSize = false;
             trackBarStartTrans.Dock = DockStyle.Top;
             trackBarStartTrans.Location = new Point(3, 3);
             trackBarStartTrans.Margin = new Padding(3, 3, 3, 0);
@@ -823,6 +826,7 @@ namespace ZenriVel.MotionEffectUI
             // 
             // trackBarStartValue
             // 
+            trackBarStartValue.AutoSize = false;
             trackBarStartValue.Dock = DockStyle.Top;
             trackBarStartValue.Location = new Point(149, 3);
             trackBarStartValue.Name = "trackBarStartValue";
@@ -832,6 +836,7 @@ namespace ZenriVel.MotionEffectUI
             // 
             // trackBarEndValue
             // 
+            trackBarEndValue.AutoSize = false;
             trackBarEndValue.Dock = DockStyle.Top;
             trackBarEndValue.Location = new Point(149, 33);
             trackBarEndValue.Name = "trackBarEndValue";

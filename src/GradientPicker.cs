@@ -303,11 +303,11 @@ namespace ZenriVel.MotionEffectUI
 			}
 			else if (radioButtonTransition.Checked)
 			{
-				SequenceCollections.ColorTransitions.DeleteTransition(listBoxFavs.SelectedIndex);
+				SequenceCollections.ColorTransitions.DeleteTransition(SequenceCollections.ColorTransitions.TransitionList.IndexOf((ColorTransitionCollection.ColorTransition)listBoxFavs.SelectedItem));
 			}
 			else
 			{
-				SequenceCollections.ColorTransitions.DeleteColor(listBoxFavs.SelectedIndex);
+				SequenceCollections.ColorTransitions.DeleteColor(SequenceCollections.ColorTransitions.ColorList.IndexOf((SKColor)listBoxFavs.SelectedItem));
 			}
 
 			UpdateListBox();

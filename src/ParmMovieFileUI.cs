@@ -40,6 +40,7 @@ public class ParmMovieFileUI : ParmBase, IDisposable
         tableLayoutPanel.SetColumnSpan(textbox, 2);
         // Docking to the top makes the read-only box stretch across the two columns it spans.
         textbox.Dock = DockStyle.Top;
+        UpdateUI();
 
         buttonFile.Click += ButtonFile_Click;
         this.parm.ValueChanged += Parm_ValueChanged;
@@ -54,8 +55,8 @@ public class ParmMovieFileUI : ParmBase, IDisposable
     }
 
     /// <summary>
-    /// The text box is refreshed only from ValueChanged; the click handler writes the parameter and
-    /// never writes the box directly.
+    /// The text box is filled at creation and refreshed from ValueChanged; the click handler writes the
+    /// parameter and never writes the box directly.
     /// </summary>
     private void UpdateUI() => textbox.Text = parm.Value;
 

@@ -21,7 +21,7 @@ public class ParmSidesUI : ParmBase, IDisposable
     {
         this.parm = parm;
         AddLabel(tableLayoutPanel, this.parm.Label);
-        sideControl = new SideControl();
+        sideControl = new SideControl { Enabled = this.parm.IsEnabled };
         tableLayoutPanel.Controls.Add(sideControl);
         // Sets the four flags before SideChanged is subscribed.
         UpdateUI();

@@ -152,9 +152,9 @@ public class ParmStartStopUI : ParmBase, IDisposable
         }
     }
 
-    private static void TextboxValue_KeyPress(object? sender, KeyPressEventArgs e)
+    private void TextboxValue_KeyPress(object? sender, KeyPressEventArgs e)
     {
-        if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != ' ' && e.KeyChar != '-')
+        if (!char.IsControl(e.KeyChar) && !char.IsDigit(e.KeyChar) && e.KeyChar != ' ' && e.KeyChar != '-' && !slider.TextSeparator.Contains(e.KeyChar))
         {
             e.Handled = true;
         }

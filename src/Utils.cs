@@ -57,6 +57,7 @@ namespace ZenriVel.MotionEffectUI
 
         public static void DisposePanel(Control panel)
         {
+            panel.SuspendLayout();
             // dispose of parm UIs and all it's children
             if (panel.Tag is IEnumerable<ParmBase> uiParms)
                 foreach (ParmBase ui in uiParms)

@@ -26,6 +26,7 @@ public class ColorTests
 
         UI.Modal<FormGradientSelectDialog>(() => UI.Call(buttons[0], "OnClick", EventArgs.Empty), f =>
         {
+            Assert.All(UI.All<Control>(f).Where(c => c is Button or ListBox), c => Assert.True(f.ClientRectangle.Contains(f.RectangleToClient(c.RectangleToScreen(c.ClientRectangle))), c.Name));
             UI.All<Button>(f).Single(b => b.Name == "buttonSwap").PerformClick();
             UI.All<Button>(f).Single(b => b.Name == "buttonOK").PerformClick();
         });
@@ -103,6 +104,9 @@ public class ColorTests
         Assert.Equal(0, list.SelectedIndex);
 
         list.SelectedIndex = 1;
+        Rectangle first = list.GetItemRectangle(0), second = list.GetItemRectangle(1);
+        UI.Call(list, "OnMouseDown", new MouseEventArgs(MouseButtons.Left, 1, second.X + 2, second.Y + 2, 0));
+        UI.Call(list, "OnMouseMove", new MouseEventArgs(MouseButtons.Left, 0, first.X + 2, first.Y + 2, 0));
         Assert.Equal((SKColors.Lime, SKColors.Yellow), picker.Colors);
         picker.Click("buttonDelete");
         Assert.Equal((SKColors.Red, SKColors.Blue), SequenceCollections.ColorTransitions.TransitionList.Select(t => (t.StartColor, t.EndColor)).Single());

@@ -45,7 +45,6 @@ public sealed class EditorTests : IDisposable
         Assert.Single(UI.All<SketchControl>(host.Panel));
         SKBitmap bitmapHeld = picture.GetPicture()!;
 
-        host.Panel.SuspendLayout(); // as Host.Dispose does, for Mono's TableLayout
         Utils.DisposePanel(host.Panel);
         Assert.True(host.Panel.IsDisposed);
         Assert.Null(host.Panel.Tag);
@@ -103,6 +102,7 @@ public sealed class EditorTests : IDisposable
         ParmMovieFile parm = new("Movie", "old.mp4");
         using Host host = new(parm);
         Button button = host.Find<Button>(b => b.Text == "Choose Movie File");
+        Assert.Equal("old.mp4", host.Find<TextBox>().Text);
         UI.PickFile(button.PerformClick, movie);
         Assert.Equal((movie, movie), (parm.Value, host.Find<TextBox>().Text));
 
@@ -170,6 +170,8 @@ public sealed class EditorTests : IDisposable
         Assert.Equal((false, false, true, true), (Box("L").Checked, Box("Top").Checked, Box("R").Checked, Box("Bottom").Checked));
         parm.IsEnabled = false;
         Assert.False(sides.Enabled);
+        using Host disabled = new(parm);
+        Assert.False(disabled.Find<SideControl>().Enabled);
     }
 
     [Fact]

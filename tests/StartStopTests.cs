@@ -60,6 +60,7 @@ public class StartStopTests
         Type("40", Color.Blue, "Locked,40,40,0,1,2");
 
         parm.Update(IntRangeMode.Linear, 0, 100, 0, 1, 2);
+        Assert.Equal([false, false, true], "tox".Select(c => { KeyPressEventArgs press = new(c); UI.Call(text, "OnKeyPress", press); return press.Handled; }));
         Type("20 to 60", Color.Blue, "Linear,20,60,0,1,2");
         Type("20 to", Color.Red, "Linear,20,60,0,1,2");
         Type("20 to 160", Color.Red, "Linear,20,60,0,1,2");
@@ -82,6 +83,7 @@ public class StartStopTests
             T Get<T>(string name) => UI.Field<T>(f, name);
             ParmStartStop preview = Get<ParmStartStop>("localParm");
             Assert.False(Get<TrackBar>("trackBarFreq").Enabled || Get<NumericUpDown>("numericUpDownEnd").Enabled);
+            Assert.All(UI.All<TrackBar>(f), bar => Assert.DoesNotContain(bar.Parent.Controls.Cast<Control>(), c => c != bar && c.Bounds.IntersectsWith(bar.Bounds)));
 
             Get<ToolStripButton>("toolStripButtonOsc").PerformClick();
             Assert.Equal((IntRangeMode.Oscillation, IntRangeModes.GetTransition(IntRangeMode.Oscillation).Name), (slider.Mode, Get<Label>("labelName").Text));

@@ -32,7 +32,6 @@ public sealed class Host : IDisposable
 
     public void Dispose()
     {
-        Panel.SuspendLayout(); // Mono's TableLayout throws when a spanning control stops fitting the last row as editors go one by one
         if (Panel.Tag != null) Utils.DisposePanel(Panel);
         Form.Dispose();
     }

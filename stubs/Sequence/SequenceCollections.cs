@@ -1,4 +1,5 @@
 // Stand-in for the maker's ZenriVel.Sequence library (not available): the user's saved colours and colour transitions.
+using System.Collections.ObjectModel;
 using System.IO;
 using SkiaSharp;
 
@@ -28,9 +29,9 @@ public sealed class ColorTransitionCollection
         this.filePath = filePath;
     }
 
-    public IReadOnlyList<ColorTransition> TransitionList => transitions;
+    public ReadOnlyCollection<ColorTransition> TransitionList => transitions.AsReadOnly();
 
-    public IReadOnlyList<SKColor> ColorList => colors;
+    public ReadOnlyCollection<SKColor> ColorList => colors.AsReadOnly();
 
     public void AddTransition(SKColor startColor, SKColor endColor)
     {
