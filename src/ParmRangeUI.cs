@@ -38,6 +38,7 @@ public class ParmRangeUI : ParmBase, IDisposable
         labelValue = new Label
         {
             ForeColor = Color.Blue,
+            Enabled = this.parm.IsEnabled,
             Text = slider.ToString(),
             Margin = new Padding(8, 0, 0, 3),
             AutoSize = true

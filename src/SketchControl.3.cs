@@ -297,7 +297,7 @@ namespace ZenriVel.MotionEffectUI
         private void ReadSVG(string filepath)
         {
             try {
-                var svg = new SKSvg();
+                using var svg = new SKSvg();
                 _ = svg.Load(filepath);
                 if ( svg.Picture == null || svg.Picture.CullRect.Width == 0 || svg.Picture.CullRect.Height == 0 ) {
                     _ = MessageBox.Show(ParentForm, $"Unable to determine SVG size:\n\n{filepath}");
@@ -492,7 +492,7 @@ namespace ZenriVel.MotionEffectUI
             // Abort if the object being dragged is not what we're looking for
             draggedNodes = e.Data?.GetData(typeof(TreeNodeAdv[])) as TreeNodeAdv[];
             dropNode = treeViewPaths.DropPosition.Node;
-            if ( draggedNodes == null || dropNode == null || draggedNodes.Equals(dropNode) ) {
+            if ( draggedNodes == null || dropNode == null || draggedNodes.Contains(dropNode) ) {
                 return false;
             }
 

@@ -84,7 +84,7 @@ namespace ZenriVel.MotionEffectUI
                         else
                         {
 
-                            target.Parent.Nodes.Insert(targetIndex, copiedNode);
+                            target.Parent.Nodes.Insert(targetIndex++, copiedNode);
                             undoRedoManager.Push(DeleteNodeWithUndo, new NodeAndParent(target.Parent, copiedNode), "");
                         }
                     }

@@ -526,7 +526,7 @@ namespace ZenriVel.MotionEffectUI
 			Debug.WriteLine(keyData);
 			if (ActiveControl != skglControlDraw && ActiveControl?.Parent != skglControlDraw)
 			{
-				return false;
+				return base.ProcessCmdKey(ref msg, keyData);
 			}
 
 			if (IsDrawing)
@@ -550,7 +550,7 @@ namespace ZenriVel.MotionEffectUI
 						break;
 
 					default:
-						return false;
+						return base.ProcessCmdKey(ref msg, keyData);
 				}
 
 				return true;
@@ -592,7 +592,7 @@ namespace ZenriVel.MotionEffectUI
 					SelectAllGroups();
 					break;
 				default:
-					return false;
+					return base.ProcessCmdKey(ref msg, keyData);
 			}
 
 			return true;

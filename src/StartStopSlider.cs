@@ -287,7 +287,6 @@ namespace ZenriVel.MotionEffectUI
                 return;
             
 			SetValues(prev1, prev2);
-			OnValueChanged();
 		}
 
 		private void PictureBox1_Click(object sender, EventArgs e)

@@ -82,6 +82,26 @@ public class SketchDrawingTests
     }
 
     [Fact]
+    public void KeysTheEditorDoesNotTakeReachTheFormsMenu()
+    {
+        using SketchHost host = new();
+        int saves = 0;
+        ToolStripMenuItem save = new("Save") { ShortcutKeys = Keys.Control | Keys.S };
+        save.Click += (_, _) => saves++;
+        MenuStrip menu = new();
+        menu.Items.Add(save);
+        Form form = host.Sketch.FindForm()!;
+        form.Controls.Add(menu);
+        form.MainMenuStrip = menu;
+        Assert.True(host.Key(Keys.Control | Keys.S));
+        Draw(host, "straightLinesToolStripMenuItem", 0.1f, 0.1f);
+        Assert.True(host.Key(Keys.Control | Keys.S));
+        host.Sketch.ActiveControl = host.Tree;
+        Assert.True(UI.Key(host.Sketch, Keys.Control | Keys.S));
+        Assert.Equal(3, saves);
+    }
+
+    [Fact]
     public void APathWithNoSegmentIsDroppedAndOneSegmentDoesNotClose()
     {
         using SketchHost host = new();

@@ -371,5 +371,7 @@ public class SketchGroupTests
         Assert.Equal([groups[2], groups[0], groups[1]], root.Nodes);
         DragInTree(host, groups[1], NodePosition.After, false, groups[2]);
         Assert.Equal(groups, root.Nodes);
+        DragInTree(host, groups[0], NodePosition.Before, false, groups[1], groups[2]);
+        Assert.Equal([groups[1], groups[2], groups[0]], root.Nodes);
     }
 }
