@@ -225,18 +225,18 @@ namespace ZenriVel.MotionEffectUI
             if (slider.Mode == IntRangeMode.Audio)
             {
                 //t = x/w
-                double f1 = (double)(localParm.EndValue - localParm.StartValue) * height / span / 2;
+                double amplitude = (double)(localParm.EndValue - localParm.StartValue) * height / span / 2;
                 // Audio mode draws a made-up wave rather than real audio. With range 0 to 100,
-                // start 20, end 80 and height 96, the amplitude f1 is 28.8, the midpoint f2 is 50
-                // and the centre row f3 is 47.
-                double f2 = (localParm.StartValue + localParm.EndValue) / 2d;
-                double f3 = h1 - ((f2 - localParm.Minimum) * height / span);
+                // start 20, end 80 and height 96, the amplitude is 28.8, the midpoint is 50 and the
+                // centre row is 47.
+                double midpoint = (localParm.StartValue + localParm.EndValue) / 2d;
+                double centerRow = h1 - ((midpoint - localParm.Minimum) * height / span);
 
                 for (int x = 0; x < width; ++x)
                 {
                     // The first sine is a single hump that fades the wave in and out across the
                     // width. The second completes 8 full cycles over the same width.
-                    int y = (int)(f3 + (f1 * Math.Sin(Math.PI * x / width) * Math.Sin(16 * Math.PI * x / width)));
+                    int y = (int)(centerRow + (amplitude * Math.Sin(Math.PI * x / width) * Math.Sin(16 * Math.PI * x / width)));
                     points.Add(new Point(x, y));
                 }
             }

@@ -109,10 +109,10 @@ namespace ZenriVel.MotionEffectUI
         private void ButtonSwap_Click(object sender, EventArgs e)
         {
             listBoxFavs.SelectedIndex = -1;
-            var save = EndColor;
-            var start = StartColor;
-            StartColor = save;
-            EndColor = start;
+            var toStart = EndColor;
+            var toEnd = StartColor;
+            StartColor = toStart;
+            EndColor = toEnd;
             panel1.Invalidate();
         }
 
@@ -136,11 +136,11 @@ namespace ZenriVel.MotionEffectUI
         private void ButtonRandomCenter_Click(object sender, EventArgs e)
         {
             listBoxFavs.SelectedIndex = -1;
-            var huePercentage1 = random.NextDouble();
-            var huePercentage2 = (huePercentage1 + 0.5) % 1;
+            var hue = random.NextDouble();
+            var end = (hue + 0.5) % 1;
 
-            StartColor = HSV.Hue2Color(huePercentage1);
-            EndColor = HSV.Hue2Color(huePercentage2);
+            StartColor = HSV.Hue2Color(hue);
+            EndColor = HSV.Hue2Color(end);
             panel1.Invalidate();
         }
 
@@ -153,13 +153,13 @@ namespace ZenriVel.MotionEffectUI
 
         private void Panel1_Paint(object sender, PaintEventArgs e)
         {
-            using (LinearGradientBrush b = new LinearGradientBrush(
+            using (LinearGradientBrush gradientTexture = new LinearGradientBrush(
                        panel1.ClientRectangle,
                        Utils.GetColor(StartColor),
                        Utils.GetColor(EndColor),
                        LinearGradientMode.Horizontal))
             {
-                e.Graphics.FillRectangle(b, panel1.ClientRectangle);
+                e.Graphics.FillRectangle(gradientTexture, panel1.ClientRectangle);
             }
         }
 
@@ -208,39 +208,39 @@ namespace ZenriVel.MotionEffectUI
             var end = EndColor;
             if (radioButtonTransition.Checked)
             {
-                var foundIndex = false;
-                var index = 0;
-                while (index < listBoxFavs.Items.Count && !foundIndex)
+                var foundTransition = false;
+                var transitionIndex = 0;
+                while (transitionIndex < listBoxFavs.Items.Count && !foundTransition)
                 {
-                    if (!(listBoxFavs.Items[index] is ColorTransitionCollection.ColorTransition transition) ||
+                    if (!(listBoxFavs.Items[transitionIndex] is ColorTransitionCollection.ColorTransition transition) ||
                         !ColorUtils.RgbMatch(transition.StartColor, start) ||
                         !ColorUtils.RgbMatch(transition.EndColor, end))
                     {
-                        ++index;
+                        ++transitionIndex;
                         continue;
                     }
 
-                    foundIndex = true;
+                    foundTransition = true;
                 }
 
-                listBoxFavs.SelectedIndex = foundIndex ? index : -1;
+                listBoxFavs.SelectedIndex = foundTransition ? transitionIndex : -1;
                 return;
             }
 
-            var foundIndex2 = false;
-            var index2 = 0;
-            while (index2 < listBoxFavs.Items.Count && !foundIndex2)
+            var foundColor = false;
+            var colorIndex = 0;
+            while (colorIndex < listBoxFavs.Items.Count && !foundColor)
             {
-                if (!ColorUtils.RgbMatch((SKColor)listBoxFavs.Items[index2], start))
+                if (!ColorUtils.RgbMatch((SKColor)listBoxFavs.Items[colorIndex], start))
                 {
-                    ++index2;
+                    ++colorIndex;
                     continue;
                 }
 
-                foundIndex2 = true;
+                foundColor = true;
             }
 
-            listBoxFavs.SelectedIndex = foundIndex2 ? index2 : -1;
+            listBoxFavs.SelectedIndex = foundColor ? colorIndex : -1;
         }
 
         private void ListBoxFavs_DrawItem(object sender, DrawItemEventArgs e)
@@ -250,59 +250,59 @@ namespace ZenriVel.MotionEffectUI
                 return;
             }
 
-            var itemObj = listBoxFavs.Items[e.Index];
-            var iRect = new Rectangle(e.Bounds.X + 1, e.Bounds.Y + 1, e.Bounds.Width - 2, e.Bounds.Height - 2);
+            var item = listBoxFavs.Items[e.Index];
+            var adjustedBounds = new Rectangle(e.Bounds.X + 1, e.Bounds.Y + 1, e.Bounds.Width - 2, e.Bounds.Height - 2);
 
-            if (itemObj is ColorTransitionCollection.ColorTransition transition)
+            if (item is ColorTransitionCollection.ColorTransition transition)
             {
                 if (transition.StartColor.Alpha < 255 || transition.EndColor.Alpha < 255)
                 {
-                    using (TextureBrush checkePatternBrush =
+                    using (TextureBrush backTexture =
                            new TextureBrush(Properties.Resources.TransparentBackgroundTile))
                     {
-                        e.Graphics.FillRectangle(checkePatternBrush, e.Bounds);
+                        e.Graphics.FillRectangle(backTexture, e.Bounds);
                     }
                 }
 
-                using (var lg = new LinearGradientBrush(
+                using (var gradientTexture = new LinearGradientBrush(
                            e.Bounds,
                            Utils.GetColor(transition.StartColor),
                            Utils.GetColor(transition.EndColor),
                            LinearGradientMode.Horizontal))
                 {
-                    e.Graphics.FillRectangle(lg, iRect);
+                    e.Graphics.FillRectangle(gradientTexture, adjustedBounds);
                 }
             }
             else
             {
-                var color = (SKColor)itemObj;
+                var color = (SKColor)item;
                 if (color.Alpha < 255)
                 {
-                    using (TextureBrush checkePatternBrush =
+                    using (TextureBrush backTexture =
                            new TextureBrush(Properties.Resources.TransparentBackgroundTile))
                     {
-                        e.Graphics.FillRectangle(checkePatternBrush, e.Bounds);
+                        e.Graphics.FillRectangle(backTexture, e.Bounds);
                     }
                 }
 
-                using (var sb = new SolidBrush(Utils.GetColor(color)))
+                using (var solidBrush = new SolidBrush(Utils.GetColor(color)))
                 {
-                    e.Graphics.FillRectangle(sb, iRect);
+                    e.Graphics.FillRectangle(solidBrush, adjustedBounds);
                 }
             }
 
             if (e.State.HasFlag(DrawItemState.Selected))
             {
-                using (var p = new Pen(Color.Black, 2) { DashStyle = DashStyle.Dot })
+                using (var pen = new Pen(Color.Black, 2) { DashStyle = DashStyle.Dot })
                 {
-                    e.Graphics.DrawRectangle(p, iRect);
+                    e.Graphics.DrawRectangle(pen, adjustedBounds);
                 }
             }
             else
             {
-                using (var p = new Pen(BackColor, 2))
+                using (var pen = new Pen(BackColor, 2))
                 {
-                    e.Graphics.DrawRectangle(p, iRect);
+                    e.Graphics.DrawRectangle(pen, adjustedBounds);
                 }
             }
         }

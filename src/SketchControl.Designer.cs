@@ -56,11 +56,11 @@ namespace ZenriVel.MotionEffectUI
             clearToolStripMenuItem1 = new ToolStripMenuItem();
             toolStripSeparator2 = new ToolStripSeparator();
             toolStripMenuItemBackgroundPct100 = new ToolStripMenuItem();
-            toolStripMenuItem3 = new ToolStripMenuItem();
-            toolStripMenuItem4 = new ToolStripMenuItem();
-            toolStripMenuItem5 = new ToolStripMenuItem();
-            toolStripMenuItem6 = new ToolStripMenuItem();
-            toolStripMenuItem7 = new ToolStripMenuItem();
+            toolStripMenuItemBackgroundPct80 = new ToolStripMenuItem();
+            toolStripMenuItemBackgroundPct60 = new ToolStripMenuItem();
+            toolStripMenuItemBackgroundPct40 = new ToolStripMenuItem();
+            toolStripMenuItemBackgroundPct20 = new ToolStripMenuItem();
+            toolStripMenuItemBackgroundPct0 = new ToolStripMenuItem();
             clearAllToolStripMenuItem = new ToolStripMenuItem();
             toolStripSplitButtonStart = new ToolStripSplitButton();
             smoothCurveToolStripMenuItem = new ToolStripMenuItem();
@@ -392,7 +392,7 @@ namespace ZenriVel.MotionEffectUI
             //
             // tempBackgroundToolStripMenuItem
             //
-            tempBackgroundToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { setToolStripMenuItem1, clearToolStripMenuItem1, toolStripSeparator2, toolStripMenuItemBackgroundPct100, toolStripMenuItem3, toolStripMenuItem4, toolStripMenuItem5, toolStripMenuItem6, toolStripMenuItem7 });
+            tempBackgroundToolStripMenuItem.DropDownItems.AddRange(new ToolStripItem[] { setToolStripMenuItem1, clearToolStripMenuItem1, toolStripSeparator2, toolStripMenuItemBackgroundPct100, toolStripMenuItemBackgroundPct80, toolStripMenuItemBackgroundPct60, toolStripMenuItemBackgroundPct40, toolStripMenuItemBackgroundPct20, toolStripMenuItemBackgroundPct0 });
             tempBackgroundToolStripMenuItem.Name = "tempBackgroundToolStripMenuItem";
             tempBackgroundToolStripMenuItem.Size = new Size(258, 22);
             tempBackgroundToolStripMenuItem.Text = "Temp Background";
@@ -425,45 +425,45 @@ namespace ZenriVel.MotionEffectUI
             toolStripMenuItemBackgroundPct100.Text = "100%";
             toolStripMenuItemBackgroundPct100.Click += ToolStripMenuItemBackgroundPct_Click;
             //
-            // toolStripMenuItem3
+            // toolStripMenuItemBackgroundPct80
             //
-            toolStripMenuItem3.Name = "toolStripMenuItem3";
-            toolStripMenuItem3.Size = new Size(102, 22);
-            toolStripMenuItem3.Tag = "204";
-            toolStripMenuItem3.Text = "80%";
-            toolStripMenuItem3.Click += ToolStripMenuItemBackgroundPct_Click;
+            toolStripMenuItemBackgroundPct80.Name = "toolStripMenuItemBackgroundPct80";
+            toolStripMenuItemBackgroundPct80.Size = new Size(102, 22);
+            toolStripMenuItemBackgroundPct80.Tag = "204";
+            toolStripMenuItemBackgroundPct80.Text = "80%";
+            toolStripMenuItemBackgroundPct80.Click += ToolStripMenuItemBackgroundPct_Click;
             //
-            // toolStripMenuItem4
+            // toolStripMenuItemBackgroundPct60
             //
-            toolStripMenuItem4.Name = "toolStripMenuItem4";
-            toolStripMenuItem4.Size = new Size(102, 22);
-            toolStripMenuItem4.Tag = "153";
-            toolStripMenuItem4.Text = "60%";
-            toolStripMenuItem4.Click += ToolStripMenuItemBackgroundPct_Click;
+            toolStripMenuItemBackgroundPct60.Name = "toolStripMenuItemBackgroundPct60";
+            toolStripMenuItemBackgroundPct60.Size = new Size(102, 22);
+            toolStripMenuItemBackgroundPct60.Tag = "153";
+            toolStripMenuItemBackgroundPct60.Text = "60%";
+            toolStripMenuItemBackgroundPct60.Click += ToolStripMenuItemBackgroundPct_Click;
             //
-            // toolStripMenuItem5
+            // toolStripMenuItemBackgroundPct40
             //
-            toolStripMenuItem5.Name = "toolStripMenuItem5";
-            toolStripMenuItem5.Size = new Size(102, 22);
-            toolStripMenuItem5.Tag = "102";
-            toolStripMenuItem5.Text = "40%";
-            toolStripMenuItem5.Click += ToolStripMenuItemBackgroundPct_Click;
+            toolStripMenuItemBackgroundPct40.Name = "toolStripMenuItemBackgroundPct40";
+            toolStripMenuItemBackgroundPct40.Size = new Size(102, 22);
+            toolStripMenuItemBackgroundPct40.Tag = "102";
+            toolStripMenuItemBackgroundPct40.Text = "40%";
+            toolStripMenuItemBackgroundPct40.Click += ToolStripMenuItemBackgroundPct_Click;
             //
-            // toolStripMenuItem6
+            // toolStripMenuItemBackgroundPct20
             //
-            toolStripMenuItem6.Name = "toolStripMenuItem6";
-            toolStripMenuItem6.Size = new Size(102, 22);
-            toolStripMenuItem6.Tag = "51";
-            toolStripMenuItem6.Text = "20%";
-            toolStripMenuItem6.Click += ToolStripMenuItemBackgroundPct_Click;
+            toolStripMenuItemBackgroundPct20.Name = "toolStripMenuItemBackgroundPct20";
+            toolStripMenuItemBackgroundPct20.Size = new Size(102, 22);
+            toolStripMenuItemBackgroundPct20.Tag = "51";
+            toolStripMenuItemBackgroundPct20.Text = "20%";
+            toolStripMenuItemBackgroundPct20.Click += ToolStripMenuItemBackgroundPct_Click;
             //
-            // toolStripMenuItem7
+            // toolStripMenuItemBackgroundPct0
             //
-            toolStripMenuItem7.Name = "toolStripMenuItem7";
-            toolStripMenuItem7.Size = new Size(102, 22);
-            toolStripMenuItem7.Tag = "0";
-            toolStripMenuItem7.Text = "0%";
-            toolStripMenuItem7.Click += ToolStripMenuItemBackgroundPct_Click;
+            toolStripMenuItemBackgroundPct0.Name = "toolStripMenuItemBackgroundPct0";
+            toolStripMenuItemBackgroundPct0.Size = new Size(102, 22);
+            toolStripMenuItemBackgroundPct0.Tag = "0";
+            toolStripMenuItemBackgroundPct0.Text = "0%";
+            toolStripMenuItemBackgroundPct0.Click += ToolStripMenuItemBackgroundPct_Click;
             //
             // clearAllToolStripMenuItem
             //
@@ -627,11 +627,11 @@ namespace ZenriVel.MotionEffectUI
             skglControlDraw.Name = "skglControlDraw";
             skglControlDraw.Size = new Size(150, 150);
             skglControlDraw.TabIndex = 5;
-            skglControlDraw.PaintSurface += SkglControl1_PaintSurface;
-            skglControlDraw.MouseDown += SkglControl1_MouseDown;
-            skglControlDraw.MouseLeave += SkglControl1_MouseLeave;
-            skglControlDraw.MouseMove += SkglControl1_MouseMove;
-            skglControlDraw.MouseUp += SkglControl1_MouseUp;
+            skglControlDraw.PaintSurface += SkglControlDraw_PaintSurface;
+            skglControlDraw.MouseDown += SkglControlDraw_MouseDown;
+            skglControlDraw.MouseLeave += SkglControlDraw_MouseLeave;
+            skglControlDraw.MouseMove += SkglControlDraw_MouseMove;
+            skglControlDraw.MouseUp += SkglControlDraw_MouseUp;
             //
             // contextMenuStripVertex
             //

@@ -71,7 +71,7 @@ public partial class SketchControl : UserControl
 		OnPathUpdated();
 	}
 
-	private void SkglControl1_MouseDown(object? sender, MouseEventArgs e)
+	private void SkglControlDraw_MouseDown(object? sender, MouseEventArgs e)
 	{
 		float changeX = e.X / (float)skglControlDraw.Width;
 		float changeY = e.Y / (float)skglControlDraw.Height;
@@ -124,12 +124,12 @@ public partial class SketchControl : UserControl
 		}
 	}
 
-	private void SkglControl1_MouseUp(object? sender, MouseEventArgs e)
+	private void SkglControlDraw_MouseUp(object? sender, MouseEventArgs e)
 	{
 		StopDragging();
 	}
 
-	private void SkglControl1_MouseMove(object? sender, MouseEventArgs e)
+	private void SkglControlDraw_MouseMove(object? sender, MouseEventArgs e)
 	{
 		if (IsDrawing)
 		{
@@ -158,7 +158,7 @@ public partial class SketchControl : UserControl
 		}
 	}
 
-	private void SkglControl1_MouseLeave(object? sender, EventArgs e)
+	private void SkglControlDraw_MouseLeave(object? sender, EventArgs e)
 	{
 		StopDragging();
 	}

@@ -98,11 +98,11 @@ namespace ZenriVel.MotionEffectUI
 		private System.Windows.Forms.ToolStripMenuItem clearToolStripMenuItem1;
 		private System.Windows.Forms.ToolStripSeparator toolStripSeparator2;
 		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemBackgroundPct100;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem3;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem4;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem5;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem6;
-		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItem7;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemBackgroundPct80;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemBackgroundPct60;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemBackgroundPct40;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemBackgroundPct20;
+		private System.Windows.Forms.ToolStripMenuItem toolStripMenuItemBackgroundPct0;
 		private System.Windows.Forms.Label label1;
 		private System.Windows.Forms.ToolStripMenuItem addGroupToolStripMenuItem;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanelGroupSettings;
@@ -370,7 +370,7 @@ namespace ZenriVel.MotionEffectUI
 			InvalidateCanvas();
 		}
 
-		private void SkglControl1_PaintSurface(object sender, SKPaintSurfaceEventArgs e)
+		private void SkglControlDraw_PaintSurface(object sender, SKPaintSurfaceEventArgs e)
 		{
 			var surface = e.Surface!;
 			var w = e.Info.Width;

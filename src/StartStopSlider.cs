@@ -253,40 +253,40 @@ namespace ZenriVel.MotionEffectUI
 		private void Panel1_KeyDown(object sender, KeyEventArgs e)
 		{
 			GetValues(out var valueStart, out var valueEnd);
-			var prev1 = valueStart;
-			var prev2 = valueEnd;
+			var newStart = valueStart;
+			var newEnd = valueEnd;
 
 			switch (e.KeyData)
 			{
 				case Keys.Left:
-					if (prev1 > Minimum)
-                        --prev1;
+					if (newStart > Minimum)
+                        --newStart;
 					e.Handled = true;
 					break;
 
 				case Keys.Right:
-					if (prev1 < Maximum)
-                        ++prev1;
+					if (newStart < Maximum)
+                        ++newStart;
 					e.Handled = true;
 					break;
 
 				case Keys.Left | Keys.Shift:
-					if (prev2 > Minimum && Mode != IntRangeMode.Locked)
-                        --prev2;
+					if (newEnd > Minimum && Mode != IntRangeMode.Locked)
+                        --newEnd;
 					e.Handled = true;
 					break;
 
 				case Keys.Right | Keys.Shift:
-					if (prev2 < Maximum && Mode != IntRangeMode.Locked)
-                        ++prev2;
+					if (newEnd < Maximum && Mode != IntRangeMode.Locked)
+                        ++newEnd;
 					e.Handled = true;
 					break;
 			}
 			
-			if (valueStart == prev1 && valueEnd == prev2) 
+			if (valueStart == newStart && valueEnd == newEnd) 
                 return;
             
-			SetValues(prev1, prev2);
+			SetValues(newStart, newEnd);
 		}
 
 		private void PictureBox1_Click(object sender, EventArgs e)

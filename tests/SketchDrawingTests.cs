@@ -303,7 +303,7 @@ public class SketchDrawingTests
             using SketchHost host = new();
             ToolStripDropDownItem menu = (ToolStripDropDownItem)host.Items.First(i => i.Name == "tempBackgroundToolStripMenuItem");
             UI.Call(menu, "OnDropDownShow", EventArgs.Empty);
-            Assert.False(Enabled(host, "clearToolStripMenuItem1") || Enabled(host, "toolStripMenuItem5"));
+            Assert.False(Enabled(host, "clearToolStripMenuItem1") || Enabled(host, "toolStripMenuItemBackgroundPct40"));
 
             SetBackground(host, file);
             Assert.Equal(Color.Red.ToArgb(), Pixel(host).ToArgb());
@@ -312,7 +312,7 @@ public class SketchDrawingTests
             Assert.Equal(Color.FromArgb(255, 153, 153).ToArgb(), Pixel(host).ToArgb());
             UI.Call(menu, "OnDropDownShow", EventArgs.Empty);
             Assert.True(((ToolStripMenuItem)host.Items.First(i => i.Text == "40%")).Checked);
-            Assert.True(Enabled(host, "clearToolStripMenuItem1") && Enabled(host, "toolStripMenuItem5"));
+            Assert.True(Enabled(host, "clearToolStripMenuItem1") && Enabled(host, "toolStripMenuItemBackgroundPct40"));
             host.Click("0%");
             Assert.Equal(Color.White.ToArgb(), Pixel(host).ToArgb());
             host.Click("100%");
