@@ -583,8 +583,7 @@ public class ParmHtmlTextUI : ParmBase, IDisposable
         parm.ValueChanged -= Parm_ValueChanged;
         try
         {
-            var text = textBox.HTML;
-            parm.Value = text;
+            parm.Value = textBox.HTML;
         }
         catch (Exception ex)
         {

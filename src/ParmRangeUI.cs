@@ -93,8 +93,8 @@ public class ParmRangeUI : ParmBase, IDisposable
     private int ConvertToSliderValue(double extValue)
     {
         return ToInt32(parm.LogScale
-            ? (Math.Log(extValue) - parm.LogMin) / parm.Span * 100.0
-            : (extValue - parm.Minimum) / parm.Span * 100.0);
+            ? (Math.Log(extValue) - parm.LogMin) / parm.Span * SliderMax
+            : (extValue - parm.Minimum) / parm.Span * SliderMax);
     }
 
     /// <summary>
@@ -105,8 +105,8 @@ public class ParmRangeUI : ParmBase, IDisposable
     private int ConvertFromSliderValue(double sliderValue)
     {
         return ToInt32(parm.LogScale
-            ? Math.Pow(Math.E, parm.LogMin + sliderValue / 100.0 * parm.Span)
-            : parm.Minimum + sliderValue / 100.0 * parm.Span);
+            ? Math.Pow(Math.E, parm.LogMin + sliderValue / SliderMax * parm.Span)
+            : parm.Minimum + sliderValue / SliderMax * parm.Span);
     }
 
     private void UpdateValueLabel()

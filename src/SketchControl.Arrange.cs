@@ -186,7 +186,7 @@ namespace ZenriVel.MotionEffectUI
         public void AlignCenters()
         {
             List<ItemAndBounds> itemsAndBounds = GetSelectedItemsAndBounds();
-            float xMid = (float)(itemsAndBounds.Sum(item => item.Bounds.MidX) / itemsAndBounds.Count);
+            float xMid = itemsAndBounds.Sum(item => item.Bounds.MidX) / itemsAndBounds.Count;
             using (undoRedoManager.StartTransaction("Align Center"))
             {
                 foreach (var itemAndBounds in itemsAndBounds)

@@ -106,7 +106,7 @@ namespace ZenriVel.MotionEffectUI
         private void DuplicateToolStripMenuItem_Click(object sender, EventArgs e)
         {
             List<ModelNode> nodes = SelectedModelNodes.ToList();
-            using ( _ = undoRedoManager.StartTransaction("") ) {
+            using ( undoRedoManager.StartTransaction("") ) {
                 foreach ( ModelNode node in nodes ) {
                     // Don't consider root node.
                     if ( node.Parent != null ) {
@@ -217,7 +217,7 @@ namespace ZenriVel.MotionEffectUI
                     return;
                 }
 
-                using ( _ = undoRedoManager.StartTransaction("") ) {
+                using ( undoRedoManager.StartTransaction("") ) {
                     var bounds = path.TightBounds;
                     var max = Math.Max(bounds.Width, bounds.Height);
                     var scale = 1f / max;
@@ -314,7 +314,7 @@ namespace ZenriVel.MotionEffectUI
                 int svgCount = 1;
                 Stack<SKMatrix> matrixStack = new();
                 var currentMatrix = ratioMatrix;
-                using ( _ = undoRedoManager.StartTransaction("") ) {
+                using ( undoRedoManager.StartTransaction("") ) {
                     foreach ( var c in commands ) {
                         switch ( c ) {
                             case ShimSkiaSharp.DrawPathCanvasCommand drawPath:
@@ -410,7 +410,7 @@ namespace ZenriVel.MotionEffectUI
                 var bounds = SketchPath.GetBounds(paths);
                 var moveInfo = new MoveInfo(paths, bounds.MidX, bounds.MidY);
                 moveInfo.Move(0.5f, 0.5f);
-                undoRedoManager.Push<MoveInfo>(UndoMove, moveInfo, "move");
+                undoRedoManager.Push(UndoMove, moveInfo, "move");
                 OnPathUpdated();
             }
         }

@@ -24,7 +24,7 @@ namespace ZenriVel.MotionEffectUI
         {
             Maximum = 100;
             TransitionEnd = 1;
-            FrequencyOrAcc = 2.0;
+            FrequencyOrAcc = ParmStartStopUI.DefaultFrequency;
             InitializeComponent();
             panel1.KeyDown += Panel1_KeyDown;
             panel1.ValueChanged += Panel1_ValueChanged;
@@ -168,15 +168,13 @@ namespace ZenriVel.MotionEffectUI
         public string ToDisplayString()
         {
             GetValues(out var valueStart, out var valueEnd);
-            var s = mode switch
+            return mode switch
             {
                 IntRangeMode.Locked => valueStart.ToString(CultureInfo.InvariantCulture),
                 IntRangeMode.Saw => $"{valueStart}{TextSeparator}{valueEnd}{TextSeparator}{valueStart}",
                 IntRangeMode.Sine => $"{valueStart}{TextSeparator}{valueEnd}{TextSeparator}{valueStart}",
                 _ => $"{valueStart}{TextSeparator}{valueEnd}"
             };
-            
-            return s;
         }	
 
 		public void Update(ParmStartStop parm)
